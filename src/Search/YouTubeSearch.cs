@@ -35,6 +35,16 @@ namespace FreeYouTubeDownloader.Search
 		private readonly XNamespace _yt;
 		
 		/// <summary>
+		/// Initializes a new instance of the <see cref="YouTubeSearch"/> class with the feed's namespaces.
+		/// </summary>
+		public YouTubeSearch()
+		{
+			_xmlns = "http://www.w3.org/2005/Atom";
+			_media = "http://search.yahoo.com/mrss/";
+			_yt = "http://gdata.youtube.com/schemas/2007";
+		}
+
+		/// <summary>
 		/// Querying the string by search.
 		/// </summary>
 		/// <param name="query">The string query.</param>
