@@ -26,10 +26,9 @@ namespace FreeYouTubeDownloader
             streamsY = ((FreeYouTubeDownloader.Analyzer.VideoQualityInfo)y.RowObject).Streams;
             streaminfo2 = streamsY.FirstOrDefault(stream => stream.CodecType == FreeYouTubeDownloader.Analyzer.Quality.CodecType.AUDIO);
 
-            // When either row has no audio stream, the result is -1 whatever the other row holds,
-            // so x is reported as coming first.
+            // A row with no audio stream comes before a row with one; two such rows are equal.
             if (streaminfo1 == null || streaminfo2 == null)
-                return -1;
+                return streaminfo1 == streaminfo2 ? 0 : streaminfo1 == null ? -1 : 1;
 
             xbitrate = streaminfo1.BitRate;
             ybitrate = streaminfo2.BitRate;
@@ -54,8 +53,8 @@ namespace FreeYouTubeDownloader
             int? xbitrate = default;
             int? ybitrate = default;
 
-            // This mirrors the other comparer. A null row or a missing audio stream returns 1, so
-            // x is placed after y.
+            // This mirrors the other comparer. A null row returns 1, so x is placed after y, and a
+            // row with no audio stream comes after a row with one.
             if ((object)x == null || (object)y == null)
                 return 1;
 
@@ -69,7 +68,7 @@ namespace FreeYouTubeDownloader
 
             if ((streaminfo1 == null) || (streaminfo2 == null))
             {
-                return 1;
+                return streaminfo1 == streaminfo2 ? 0 : streaminfo1 == null ? 1 : -1;
             }
 
             xbitrate = streaminfo1.BitRate;

@@ -23,13 +23,13 @@ namespace FreeYouTubeDownloader
                 return 1;
 
             // Only the first stream whose codec type is Video is used. An item with no video
-            // stream gets 1 from the checks below, whichever side it is on.
+            // stream comes after one with it, and two such items are equal.
             var vix = ((VideoQualityInfo)x.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             var viy = ((VideoQualityInfo)y.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             if (vix == null)
-                return 1;
+                return viy == null ? 0 : 1;
             if (viy == null)
-                return 1;
+                return -1;
 
             int? xwidth = vix.Width;
             int? ywidth = viy.Width;
@@ -66,14 +66,14 @@ namespace FreeYouTubeDownloader
             if (y == null)
                 return -1;
 
-            // Only the first Video stream is used. An item with no video stream gets -1 from the
-            // checks below, whichever side it is on.
+            // Only the first Video stream is used. An item with no video stream comes before one
+            // with it, and two such items are equal.
             var vix = ((VideoQualityInfo)x.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             var viy = ((VideoQualityInfo)y.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             if (vix == null)
-                return -1;
+                return viy == null ? 0 : -1;
             if (viy == null)
-                return -1;
+                return 1;
 
             int? xwidth = vix.Width;
             int? ywidth = viy.Width;
@@ -110,14 +110,15 @@ namespace FreeYouTubeDownloader
             string[] yStr = y.Header.Split('x');
 
             int xWidth;
-            // If either header does not start with a number, the comparison ends here with 1 and
-            // the numeric widths are never compared.
+            // If either header does not start with a number, the comparison ends here and the
+            // numeric widths are never compared: such a header comes after a numeric one, and two
+            // such headers are equal.
             if (!int.TryParse(xStr[0], out xWidth))
-                return 1;
+                return int.TryParse(yStr[0], out _) ? 1 : 0;
 
             int yWidth;
             if (!int.TryParse(yStr[0], out yWidth))
-                return 1;
+                return -1;
 
             // A narrower x returns 1, so with this comparer wider groups come first.
             if (xWidth < yWidth)
@@ -146,13 +147,14 @@ namespace FreeYouTubeDownloader
             string[] yStr = y.Header.Split('x');
 
             int xWidth;
-            // If either header does not start with a number, the comparison ends here with -1.
+            // If either header does not start with a number, the comparison ends here: such a
+            // header comes before a numeric one, and two such headers are equal.
             if (!int.TryParse(xStr[0], out xWidth))
-                return -1;
+                return int.TryParse(yStr[0], out _) ? -1 : 0;
 
             int yWidth;
             if (!int.TryParse(yStr[0], out yWidth))
-                return -1;
+                return 1;
 
             // A narrower x returns -1, so with this comparer narrower groups come first.
             if (xWidth < yWidth)
@@ -246,16 +248,16 @@ namespace FreeYouTubeDownloader
             {
                 return 1;
             }
-            // An item without a Video stream returns 1 below, whichever side it is on.
+            // An item without a Video stream comes after one with it; two such items are equal.
             var vix = ((VideoQualityInfo)x.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             var viy = ((VideoQualityInfo)y.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             if (vix == null)
             {
-                return 1;
+                return viy == null ? 0 : 1;
             }
             if (viy == null)
             {
-                return 1;
+                return -1;
             }
 
             int? xbitRate = vix.BitRate;
@@ -291,16 +293,16 @@ namespace FreeYouTubeDownloader
             {
                 return -1;
             }
-            // An item without a Video stream returns -1 below, whichever side it is on.
+            // An item without a Video stream comes before one with it; two such items are equal.
             var vix = ((VideoQualityInfo)x.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             var viy = ((VideoQualityInfo)y.RowObject).Streams.FirstOrDefault(stream => stream.CodecType == Quality.CodecType.Video);
             if (vix == null)
             {
-                return -1;
+                return viy == null ? 0 : -1;
             }
             if (viy == null)
             {
-                return -1;
+                return 1;
             }
 
             int? xbitRate = vix.BitRate;

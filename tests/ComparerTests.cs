@@ -95,17 +95,21 @@ namespace Tests
         }
 
         [Fact]
-        public void RowWithoutTheStreamGetsTheComparersFixedSignOnEitherSide()
+        public void RowWithoutTheStreamGoesToOneEndAndTiesWithItsLike()
         {
             var noAudio = Row(1280, 500, 800, null, audio: false);
             var noVideo = Row(null, 500, null, 128, video: false);
 
-            Assert.Equal((-1, -1), Both(new AudioBitrateComparerDescending(), noAudio, A));
-            Assert.Equal((1, 1), Both(new AudioBitrateComparerAscending(), noAudio, A));
-            Assert.Equal((1, 1), Both(new VideoDimensionComparerAscending(), noVideo, A));
-            Assert.Equal((-1, -1), Both(new VideoDimensionComparerDescending(), noVideo, A));
-            Assert.Equal((1, 1), Both(new VideoBitrateComparerAscending(), noVideo, A));
-            Assert.Equal((-1, -1), Both(new VideoBitrateComparerDescending(), noVideo, A));
+            foreach (var (comparer, row, sign) in new (IComparer<OLVListItem>, OLVListItem, int)[]
+            {
+                (new AudioBitrateComparerDescending(), noAudio, -1), (new AudioBitrateComparerAscending(), noAudio, 1),
+                (new VideoDimensionComparerAscending(), noVideo, 1), (new VideoDimensionComparerDescending(), noVideo, -1),
+                (new VideoBitrateComparerAscending(), noVideo, 1), (new VideoBitrateComparerDescending(), noVideo, -1),
+            })
+            {
+                Assert.Equal((sign, -sign), Both(comparer, row, A));
+                Assert.Equal((0, 0), Both(comparer, row, row));
+            }
         }
 
         [Fact]
@@ -146,13 +150,15 @@ namespace Tests
         }
 
         [Fact]
-        public void HeaderThatDoesNotStartWithANumberGetsTheComparersFixedSign()
+        public void HeaderThatDoesNotStartWithANumberGoesToOneEndAndTiesWithItsLike()
         {
             var auto = new OLVGroup("auto");
             var group = new OLVGroup("1280x720");
 
-            Assert.Equal((1, 1), Both(new VideoDimensionGroupComparerAscending(), auto, group));
-            Assert.Equal((-1, -1), Both(new VideoDimensionGroupComparerDescending(), auto, group));
+            Assert.Equal((1, -1), Both(new VideoDimensionGroupComparerAscending(), auto, group));
+            Assert.Equal((-1, 1), Both(new VideoDimensionGroupComparerDescending(), auto, group));
+            Assert.Equal((0, 0), Both(new VideoDimensionGroupComparerAscending(), auto, new OLVGroup("Audio")));
+            Assert.Equal((0, 0), Both(new VideoDimensionGroupComparerDescending(), auto, auto));
         }
 
         private static (int, int) Both<T>(IComparer<T> comparer, T x, T y)
