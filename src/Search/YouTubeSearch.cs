@@ -83,9 +83,9 @@ namespace FreeYouTubeDownloader.Search
 			// Stored before the spaces are replaced, so error reports show the text the user
 			// entered.
 			Query = query;
-			// Spaces become '+' for the URL query string. Other characters are inserted into the
-			// URL unchanged.
-			query = query.Replace(' ', '+');
+			// Spaces become '+' for the URL query string, and other reserved characters are
+			// percent-encoded, so the text cannot end the q parameter or add another.
+			query = System.Net.WebUtility.UrlEncode(query);
 
 			string url = string.Format(GdataYoutubeQueryUrlFormat, query, startIndex, maxResults);
 			// ParseSearchResult receives the response body as a string.
