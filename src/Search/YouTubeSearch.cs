@@ -114,7 +114,7 @@ namespace FreeYouTubeDownloader.Search
 				// This query is deferred. Entries are read only when a handler enumerates the
 				// results, which happens inside RaiseSearchCompleted while still in this try
 				// block. Results enumerated later are read outside this try block.
-				IEnumerable<VideoSearchResult> state = from entry in xDoc.Root.Elements(_xmlns + "entry")
+				IEnumerable<VideoSearchResult> results = from entry in xDoc.Root.Elements(_xmlns + "entry")
 					                                       let grp = entry.Element(_media + "group")
 					                                       select new VideoSearchResult
 					                                       {
@@ -131,18 +131,17 @@ namespace FreeYouTubeDownloader.Search
 																		            select (string)e.Attribute("url")).First(),
 						                                       Duration = (uint)grp.Element(_yt + "duration").Attribute("seconds"),
 						                                       HasHD = (entry.Element(_yt + "hd") != null),
-						                                       Id = (string)grp.Element(_yt + "videoid").Value
+						                                       Id = grp.Element(_yt + "videoid").Value
 					                                       };
 				// The sequence is passed on without being read first. Each time it is enumerated,
 				// the XML is read again and new result objects are built.
-				RaiseSearchCompleted(state);
+				RaiseSearchCompleted(results);
 			}
 			catch (Exception exception)
 			{
 				// Parse failures carry the user's original query and the raw response so they can
 				// be reported.
-				var searchException = new FreeYouTubeDownloader.Search.SearchException(exception.Message, this.Query, result, true);
-				RaiseSearchError(searchException);
+				RaiseSearchError(new SearchException(exception.Message, this.Query, result, true));
 			}
 		}
 	}
